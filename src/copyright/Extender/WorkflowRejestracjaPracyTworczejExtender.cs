@@ -43,7 +43,7 @@ public class WorkflowRejestracjaPracyTworczejExtender
             var wfWorkflowPracWznowienie =
                 module.RejPracyTworczej.WgAnulowanieWFWorkflow[Workflow].FirstOrDefault();
         
-            var typCr = module.RejPracyTworczej.WgWFWorkflow[Workflow].TypCr;
+            var typCr = wfWorkflowPracWznowienie?.TypCr;
 
             return typCr switch
             {

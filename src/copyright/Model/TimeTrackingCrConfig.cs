@@ -1,0 +1,5 @@
+using Soneta.Business;
+
+namespace dorbenor.timetracking.copyright.Model;
+
+public class TimeTrackingCrConfig : Row;
