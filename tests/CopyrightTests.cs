@@ -25,6 +25,7 @@ public class CopyrightTests
     {
         foreach (var rejestracja in r[..3])
             Assert.Same(rejestracja, host.Workflow(rejestracja.WFWorkflow).RejestracjaPracyTworczej);
+        Assert.Null(host.Workflow().RejestracjaPracyTworczej);
     }
 
     [Fact]

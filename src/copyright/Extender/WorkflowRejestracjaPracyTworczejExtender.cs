@@ -23,7 +23,7 @@ public class WorkflowRejestracjaPracyTworczejExtender
         get
         {
             var module = TimeTrackingCopyRightModule.GetInstance(Context);
-            var typCr = module.RejPracyTworczej.WgWFWorkflow[Workflow].TypCr;
+            var typCr = module.RejPracyTworczej.WgWFWorkflow[Workflow]?.TypCr;
 
             return typCr switch
             {
