@@ -19,17 +19,17 @@ public class TimeTrackingCrConfigExtender
         {
             using (var transaction = Session.Logout(true))
             {
-                var tmp = TimeTrackingCopyRightModule.GetInstance(Session).TimeTracCrConf.Cast<TimeTrackingCrConfig>()
+                var config = TimeTrackingCopyRightModule.GetInstance(Session).TimeTracCrConf.Cast<TimeTrackingCrConfig>()
                     .FirstOrDefault();
 
-                if (tmp == null)
+                if (config == null)
                 {
-                    tmp = new TimeTrackingCrConfig();
-                    TimeTrackingCopyRightModule.GetInstance(Session).TimeTracCrConf.AddRow(tmp);
+                    config = new TimeTrackingCrConfig();
+                    TimeTrackingCopyRightModule.GetInstance(Session).TimeTracCrConf.AddRow(config);
                 }
 
                 transaction.Commit();
-                return tmp;
+                return config;
             }
         }
     }

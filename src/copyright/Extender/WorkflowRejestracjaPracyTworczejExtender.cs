@@ -40,16 +40,16 @@ public class WorkflowRejestracjaPracyTworczejExtender
         get
         {
             var module = TimeTrackingCopyRightModule.GetInstance(Context);
-            var wfWorkflowPracWznowienie =
+            var rejestracjaPracyTworczej =
                 module.RejPracyTworczej.WgAnulowanieWFWorkflow[Workflow].FirstOrDefault();
         
-            var typCr = wfWorkflowPracWznowienie?.TypCr;
+            var typCr = rejestracjaPracyTworczej?.TypCr;
 
             return typCr switch
             {
-                TypWnioskuCr.Standardowa => wfWorkflowPracWznowienie,
-                TypWnioskuCr.Rozszerzona => wfWorkflowPracWznowienie,
-                TypWnioskuCr.Plik => wfWorkflowPracWznowienie,
+                TypWnioskuCr.Standardowa => rejestracjaPracyTworczej,
+                TypWnioskuCr.Rozszerzona => rejestracjaPracyTworczej,
+                TypWnioskuCr.Plik => rejestracjaPracyTworczej,
                 _ => null
             };
         }
