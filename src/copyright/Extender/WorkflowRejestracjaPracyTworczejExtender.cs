@@ -73,30 +73,30 @@ public class WorkflowRejestracjaPracyTworczejExtender
             switch (rejestracjaPracyTworczejseted.TypCr)
             {
                 case TypWnioskuCr.Standardowa:
-                    (rejestracjaPracyTworczejseted as RejestracjaPracyTworczejPodstawowa).StatusWniosku =
+                    rejestracjaPracyTworczejseted.StatusWniosku =
                         StatusWniosku.Anulowany;
-                    (rejestracjaPracyTworczejseted as RejestracjaPracyTworczejPodstawowa).AnulowanieWFWorkflow =
+                    rejestracjaPracyTworczejseted.AnulowanieWFWorkflow =
                         Workflow;
-                    (rejestracjaPracyTworczejseted as RejestracjaPracyTworczejPodstawowa).AnulowanieKierownik =
-                        KierownikHelper.GetKierownik((rejestracjaPracyTworczejseted as RejestracjaPracyTworczejPodstawowa).Pracownik,
+                    rejestracjaPracyTworczejseted.AnulowanieKierownik =
+                        KierownikHelper.GetKierownik(rejestracjaPracyTworczejseted.Pracownik,
                             false);
                     break;
 
                 case TypWnioskuCr.Rozszerzona:
-                    (rejestracjaPracyTworczejseted as RejestracjaPracyTworczejRozszerzona).StatusWniosku =
+                    rejestracjaPracyTworczejseted.StatusWniosku =
                         StatusWniosku.Anulowany;
-                    (rejestracjaPracyTworczejseted as RejestracjaPracyTworczejRozszerzona).AnulowanieWFWorkflow =
+                    rejestracjaPracyTworczejseted.AnulowanieWFWorkflow =
                         Workflow;
-                    (rejestracjaPracyTworczejseted as RejestracjaPracyTworczejRozszerzona).AnulowanieKierownik =
-                        KierownikHelper.GetKierownik((rejestracjaPracyTworczejseted as RejestracjaPracyTworczejRozszerzona).Pracownik,
+                    rejestracjaPracyTworczejseted.AnulowanieKierownik =
+                        KierownikHelper.GetKierownik(rejestracjaPracyTworczejseted.Pracownik,
                             false);
                     break;
 
                 case TypWnioskuCr.Plik:
-                    (rejestracjaPracyTworczejseted as RejestracjaPracyTworczejPliki).StatusWniosku = StatusWniosku.Anulowany;
-                    (rejestracjaPracyTworczejseted as RejestracjaPracyTworczejPliki).AnulowanieWFWorkflow = Workflow;
-                    (rejestracjaPracyTworczejseted as RejestracjaPracyTworczejPliki).AnulowanieKierownik =
-                        KierownikHelper.GetKierownik((rejestracjaPracyTworczejseted as RejestracjaPracyTworczejPliki).Pracownik,
+                    rejestracjaPracyTworczejseted.StatusWniosku = StatusWniosku.Anulowany;
+                    rejestracjaPracyTworczejseted.AnulowanieWFWorkflow = Workflow;
+                    rejestracjaPracyTworczejseted.AnulowanieKierownik =
+                        KierownikHelper.GetKierownik(rejestracjaPracyTworczejseted.Pracownik,
                             false);
                     break;
                 default:
