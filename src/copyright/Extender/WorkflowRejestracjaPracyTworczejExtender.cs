@@ -124,8 +124,7 @@ public class WorkflowRejestracjaPracyTworczejExtender
             lista.AddRange(wpisyOkresowe);
         }
 
-        var view = new View(module.RejPracyTworczej.WgWFWorkflow, lista);
-        return view;
+        return new View(module.RejPracyTworczej.WgWFWorkflow, lista);
     }
 
     public bool IsReadOnlyAnulowanieWniosek
