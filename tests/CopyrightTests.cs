@@ -15,13 +15,13 @@ public class CopyrightTests
     RejestracjaPracyTworczej[] r => host.Rejestracje;
 
     [Fact]
-    public void J1_ZakładkaPracownika() => Assert.Equal(r[..4], host.Zakładka(host.Podwładny));
+    public void ZakładkaPracownika() => Assert.Equal(r[..4], host.Zakładka(host.Podwładny));
 
     [Fact]
-    public void J2_UstawieniaToJedenWiersz() => Assert.Same(host.Ustawienia(), host.Ustawienia());
+    public void UstawieniaToJedenWiersz() => Assert.Same(host.Ustawienia(), host.Ustawienia());
 
     [Fact]
-    public void J3_RejestracjaWorkflowKażdegoRodzaju()
+    public void RejestracjaWorkflowKażdegoRodzaju()
     {
         foreach (var rejestracja in r[..3])
             Assert.Same(rejestracja, host.Workflow(rejestracja.WFWorkflow).RejestracjaPracyTworczej);
@@ -29,11 +29,11 @@ public class CopyrightTests
     }
 
     [Fact]
-    public void J4_DoAnulowaniaPodwładnychOdPoczątkuZeszłegoMiesiąca() =>
+    public void DoAnulowaniaPodwładnychOdPoczątkuZeszłegoMiesiąca() =>
         Assert.Equal(r[..2], host.Workflow().GetListAnulowanieRejestracjaPracyTworczej());
 
     [Fact]
-    public void J5_AnulowanieWybranejPrzywracaPoprzednią()
+    public void AnulowanieWybranejPrzywracaPoprzednią()
     {
         var extender = host.Workflow();
         Assert.Null(extender.AnulowanieRejestracjaPracyTworczej);
@@ -60,7 +60,7 @@ public class CopyrightTests
     }
 
     [Fact]
-    public void J6_KierownikWgStrukturyOkresuIPracownika()
+    public void KierownikWgStrukturyOkresuIPracownika()
     {
         var info = new KierownikNetViewInfo<RejestracjaPracyTworczej>();
         var config = host.Session.TimeTrackingCoreConfig();
@@ -74,11 +74,11 @@ public class CopyrightTests
     }
 
     [Fact]
-    public void J7_PracownikWidziSwoje() =>
+    public void PracownikWidziSwoje() =>
         Assert.Equal(r[5..], host.Lista(new PracownikNetViewInfo<RejestracjaPracyTworczej>(), new WnioskiNetParams(host.Context)));
 
     [Fact]
-    public void J8_ListaWgOkresuIPracownika()
+    public void ListaWgOkresuIPracownika()
     {
         var info = new StandardViewInfo<RejestracjaPracyTworczej>();
         var początek = Date.Today.FirstDayMonth();
@@ -88,7 +88,7 @@ public class CopyrightTests
     }
 
     [Fact]
-    public void J9_LogZadaniaCrWgOkresu()
+    public void LogZadaniaCrWgOkresu()
     {
         var info = new StandardViewInfo<AutoTask>();
         Assert.Equal(host.Log, host.Lista(info, new WnioskiParams(host.Context)));
