@@ -67,7 +67,7 @@ public class CopyrightTests
         Assert.Equal(r[..4], host.Lista(info, new WnioskiNetParams(host.Context)));
         config.TypStruktury = (int)TypStruktury.Wszystkie;
         Assert.Equal(r[..5], host.Lista(info, new WnioskiNetParams(host.Context)));
-        config.TypStruktury = 0;
+        config.TypStruktury = (int)TypStruktury.Bezpośrednia;
         config.StrukturaCr = true;
         Assert.Equal([r[0], r[3], r[4]], host.Lista(info, new WnioskiNetParams(host.Context) { Okres = new FromTo(Date.Today, Date.Today) }));
         Assert.Equal(r[..4], host.Lista(info, new WnioskiNetParams(host.Context) { Pracownik = host.Podwładny }));
